@@ -442,12 +442,12 @@ namespace dlmp
                 {
                     // Selecting the row raises SelectionChanged, which loads the disk into
                     // fileView.
-                    dataGridViewDisks[(int)COLUMN.Name, i].Selected = true;
+                    dataGridViewDisks.CurrentCell = dataGridViewDisks[(int)COLUMN.Name, i];
                     return true;
                 }
                 if (FindFile(disks[i].Root, settings))
                 {
-                    dataGridViewDisks[(int)COLUMN.Name, i].Selected = true;
+                    dataGridViewDisks.CurrentCell = dataGridViewDisks[(int)COLUMN.Name, i];
                     // The match lies inside this disk, so the search goes on in the file view that
                     // was just loaded.
                     return fileView.Search(forward, orderByFilesystem, settings);
@@ -464,7 +464,7 @@ namespace dlmp
                 return false;
             }
             // Sorting moved the new disk, so its row is found by reference after Add.
-            dataGridViewDisks[(int)COLUMN.Name, this.disks.IndexOf(disk)].Selected = true;
+            dataGridViewDisks.CurrentCell = dataGridViewDisks[(int)COLUMN.Name, this.disks.IndexOf(disk)];
             return true;
         }
         /// <summary>
@@ -922,7 +922,7 @@ namespace dlmp
             dataGridViewDisks.Name = "dataGridViewDisks";
             dataGridViewDisks.ReadOnly = true;
             dataGridViewDisks.RowHeadersVisible = false;
-            dataGridViewDisks.RowTemplate.Height = 15;
+            dataGridViewDisks.RowTemplate.Height = 18;
             dataGridViewDisks.RowTemplate.ReadOnly = true;
             dataGridViewDisks.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridViewDisks.Size = new Size(286, 181);

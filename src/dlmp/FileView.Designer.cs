@@ -52,7 +52,7 @@ namespace dlmp
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItemExpandAll = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemCollapseAll = new System.Windows.Forms.ToolStripMenuItem();
-            this.treeView = new dlmp.DoubleBufferedTreeView();
+            this.treeView = new DoubleBufferedTreeView();
             this.contextMenuStrip.SuspendLayout();
             this.SuspendLayout();
             // 

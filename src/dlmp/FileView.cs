@@ -67,6 +67,7 @@ namespace dlmp
 
                 // BeginUpdate suppresses repainting while the old tree is replaced by the new one.
                 treeView.BeginUpdate();
+                treeView.SelectedNode = null;
                 treeView.Nodes.Clear();
                 treeView.Nodes.Add(root);
                 treeView.TopNode.Expand();
@@ -86,6 +87,7 @@ namespace dlmp
         public bool Clear()
         {
             this.disk = new DISK();
+            this.treeView.SelectedNode = null;
             this.treeView.Nodes.Clear();
             this.TextBox.Text = "情報";
 

@@ -470,7 +470,6 @@ namespace dlmp
 			operation = applicationName;
 			createNewFile();
 			userInformationFilePath = string.Format("{0}\\dlmp_user.setting", Application.StartupPath);
-			formCertifyUser = new FormCertifyUser();
 			userCertified = false;
 			var loadedUserInformation = loadUserInformation();
 

@@ -4,6 +4,11 @@ using System.Windows.Forms;
 namespace dlmp
 {
     /// <summary>
+    /// メッセージ ボックスの表示が要求されたときに発生するイベントを処理するメソッドを表します。
+    /// </summary>
+    public delegate void RequireMessageBoxEventHandler(object sender, RequireMessageBoxEventArgs e);
+
+    /// <summary>
     /// メッセージ ボックスの表示が要求されたときに発生するイベントのデータを格納するためのクラスを提供します。
     /// </summary>
     public class RequireMessageBoxEventArgs : EventArgs
