@@ -858,7 +858,7 @@ namespace dlmp
 					if (toolStripMenuItemUseAllDrives.Checked ||
 						(drives[i].DriveType == DriveType.CDRom ||
 						 drives[i].DriveType == DriveType.Removable)) {
-						var drive = drives[i].Name.Substring(0, 2).ToUpper();
+						var drive = drives[i].Name.TrimEnd('\\').ToUpper();
 						checkedListBoxDrives.Items.Add(drive);
 						if (checkedItems.IndexOf(drive) >= 0) {
 							checkedListBoxDrives.SetItemChecked((checkedListBoxDrives.Items.Count - 1), true);
