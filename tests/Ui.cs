@@ -54,7 +54,7 @@ namespace tests
                     }
                     done.Set();
                 });
-                done.Wait();
+                Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "UI スレッドが応答しません");
             }
             if (error != null)
             {
@@ -108,7 +108,12 @@ namespace tests
 
         public static T Get<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, all).GetValue(target);
+            var type = target.GetType();
+            while (type.GetField(name, all) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, all).GetValue(target);
         }
 
         public static object Call(object target, string name, params object[] args)
@@ -120,7 +125,8 @@ namespace tests
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
             }
         }
 
