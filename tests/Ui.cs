@@ -70,6 +70,7 @@ namespace tests
             var form = new FormMain();
             form.Show();
             Application.DoEvents();
+            Get<ToolStripMenuItem>(form, "toolStripMenuItemSound").Checked = false;
             return form;
         }
 
@@ -151,13 +152,10 @@ namespace tests
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                answered.RemoveWhere(f => !open.Contains(f));
+                foreach (var form in open)
                 {
-                    if (!form.Visible)
-                    {
-                        answered.Remove(form);
-                        continue;
-                    }
                     if (!form.Modal || form is FormScanDialog || !answered.Add(form))
                     {
                         continue;
@@ -173,7 +171,8 @@ namespace tests
                     }
                     else if (answer is Action<Form>)
                     {
-                        ((Action<Form>)answer)(form);
+                        // 操作がモーダル ボックスを開いても、タイマーが止まらないように後で実行します。
+                        form.BeginInvoke((Action<Form>)answer, form);
                     }
                     else
                     {
