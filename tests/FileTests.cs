@@ -9,6 +9,21 @@ using Xunit;
 
 namespace tests
 {
+    /// <summary>
+    /// リストのファイルに入っていない型です。逆シリアル化されると Made が true になります。
+    /// </summary>
+    [Serializable]
+    public class Foreign
+    {
+        public static bool Made;
+
+        [System.Runtime.Serialization.OnDeserialized]
+        private void made(System.Runtime.Serialization.StreamingContext context)
+        {
+            Made = true;
+        }
+    }
+
     public class FileTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
@@ -84,6 +99,15 @@ namespace tests
                     Ui.Answer(() => Ui.Click(main, "toolStripMenuItemOverwrite_Click"));
                     Ui.Answer(() => Ui.Click(main, "toolStripMenuItemOpen_Click"), path);
                     Assert.Equal("alpha,beta,delta,gamma", names(main));
+
+                    var foreign = Path.Combine(folder, "foreign.bin");
+                    using (var stream = System.IO.File.Create(foreign))
+                    {
+                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new Foreign());
+                    }
+                    texts = Ui.Answer(() => Ui.Click(main, "toolStripMenuItemOpen_Click"), foreign, DialogResult.OK);
+                    Assert.Contains("読み込んだファイルの形式が違います。", texts.Last());
+                    Assert.False(Foreign.Made);
                 }
             });
         }
@@ -111,6 +135,13 @@ namespace tests
                     Assert.Equal(new[] { "folder", "file.txt" }, new[] { old.Root.Directories.Single().Name, old.Root.Files.Single().Name });
                     Assert.Equal(1, old.Directories);
                     Assert.Equal("readme", Ui.Get<DiskListView>(main, "diskListView").GetDisks()[0].Root.Files.Single().Name);
+
+                    System.IO.File.WriteAllText(text, "*twice\r\nfirst\r\n\r\n*twice\r\nsecond", Encoding.Default);
+                    texts = Ui.Answer(() => Ui.Click(main, "toolStripMenuItemImport_Click"), text, DialogResult.Yes);
+                    Assert.Equal(new[] { "インポート: twice\r\nはデータに存在します。上書きしますか？" }, texts.Skip(1));
+                    Assert.Equal("alpha,beta,gamma,old1,twice", names(main));
+                    Assert.Equal(5, Ui.Get<DataGridView>(Ui.Get<DiskListView>(main, "diskListView"), "dataGridViewDisks").Rows.Count);
+                    Assert.Equal("second", Ui.Get<DiskListView>(main, "diskListView").GetDisks()[4].Root.Files.Single().Name);
                 }
             });
         }

@@ -152,7 +152,10 @@ namespace dlmp
                             continue;
                         }
                     }
-                    for (int j = 0; j < found.Count; j++)
+                    // Only the disks in front of the rows count have grid rows; those after them were
+                    // appended earlier in this batch and were not in the list before it.
+                    var rows = dataGridViewDisks.Rows.Count;
+                    for (int j = 0; j < found.Count && found[j] < rows; j++)
                     {
                         deleteDisks.Add(this.disks[found[j]]);
                         // found holds ascending indices, and each removal shifts later rows up by
@@ -176,7 +179,7 @@ namespace dlmp
             dataGridViewDisks.CurrentCell = null;
             // In virtual mode only the row count is added. Cell text comes from CellValueNeeded by
             // index, so the rows must follow disks.Add.
-            dataGridViewDisks.Rows.Add(addDisks.Count);
+            dataGridViewDisks.Rows.Add(this.disks.Count - dataGridViewDisks.Rows.Count);
             // New disks were appended at the end, so sorting puts them into the current order.
             sortDisks(SortState, true);
             return true;

@@ -131,7 +131,7 @@ namespace dlmp
             else
             {
                 if (forward)
-                    start = this.treeView.TopNode;
+                    start = this.treeView.Nodes[0];
                 else
                     start = getLastNode(this.treeView, orderByFilesystem);
             }
@@ -385,7 +385,7 @@ namespace dlmp
                 return null;
 
             // A node that is already selected was the previous hit, so the walk starts one step
-            // past it; an unselected start node (top or last node) is tested itself.
+            // past it; an unselected start node (first or last node) is tested itself.
             TreeNode current = node.IsSelected ? (forward ? getNextNode(node) : getPrevNode(node)) : node;
 
             while (current != null)

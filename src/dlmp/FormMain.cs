@@ -295,7 +295,7 @@ namespace dlmp
 		protected override void WndProc(ref Message m)
 		{
 			if (m.Msg == Win32Api.WM_DEVICECHANGE) {
-				if ((int) m.WParam == Win32Api.DBT_DEVICEARRIVAL) {
+				if ((int) m.WParam == Win32Api.DBT_DEVICEARRIVAL && Marshal.ReadInt32(m.LParam, 4) == Win32Api.DBT_DEVTYP_VOLUME) {
 					// サーフェイスの挿入を検出
 					var unitInfo =
 						(Win32Api.DEV_BROADCAST_VOLUME) Marshal.PtrToStructure(m.LParam,
@@ -641,7 +641,7 @@ namespace dlmp
 			try {
 				using (var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read)) {
 					try {
-						IFormatter formatter = new BinaryFormatter();
+						IFormatter formatter = new BinaryFormatter {Binder = new BinaryFileBinder()};
 						var readObject = new object();
 						if (decrypt) {
 							// 使用するAESオブジェクトを作成します
@@ -669,6 +669,25 @@ namespace dlmp
 				exception = ex;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// リスト、設定とユーザー情報のファイルに保存される型だけを逆シリアル化させるバインダーです。
+		/// </summary>
+		private class BinaryFileBinder : SerializationBinder
+		{
+			private static readonly Type[] types = {
+				typeof (List<DISK>), typeof (DISK), typeof (List<DIRECTORY>), typeof (DIRECTORY), typeof (List<FILE>), typeof (FILE),
+				typeof (Form1.ApplicationSetting), typeof (List<string>), typeof (Form1.UserInformation)};
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				var type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+				if (Array.IndexOf(types, type) < 0) {
+					throw new SerializationException(string.Format("{0} は読み込めない型です。", typeName));
+				}
+				return type;
+			}
 		}
 
 		private List<DISK> loadDLMFile(string path, bool showErrorMessage)

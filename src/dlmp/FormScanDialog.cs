@@ -94,9 +94,9 @@ namespace dlmp
                 // not counted.
                 this.disk.Directories++;
 
-                // Progress is reported only for the root itself and for files directly under the
-                // root, matching how the bar maximum was counted.
-                if (directory.Parent == null)
+                // Progress is reported only for folders and files directly under the root, matching
+                // how the bar maximum was counted.
+                if (directory.Parent != null && directory.Parent.Parent == null)
                     this.backgroundWorker.ReportProgress(0, (object)1);
             }
             catch (UnauthorizedAccessException) { }
@@ -226,12 +226,16 @@ namespace dlmp
             // Setting DialogResult here closes the modal dialog once the worker ends.
             this.DialogResult = DialogResult.OK;
 
-            // Nothing is raised on cancel here; the aborted event comes from formClosed when the
-            // user closed the form.
+            // A cancel that the user asked for is reported by formClosed; a scan that cancelled
+            // itself is reported as aborted here.
             if (!e.Cancelled)
             {
                 var data = new DriveScanCompletedEventArgs(this.disk, e.Cancelled);
                 this.DriveScanCompleted(this, data);
+            }
+            else if (!this.backgroundWorker.CancellationPending)
+            {
+                this.DriveScanCompleted(this, new DriveScanCompletedEventArgs(null, true));
             }
         }
 

@@ -15,6 +15,10 @@ namespace dlmp
         /// デバイスが挿入されたことを表す値です。
         /// </summary>
         public const int DBT_DEVICEARRIVAL = 0x8000;
+        /// <summary>
+        /// デバイスが論理ボリュームであることを表す値です。
+        /// </summary>
+        public const int DBT_DEVTYP_VOLUME = 0x0002;
 
         /// <summary>
         /// 論理ボリュームの情報を格納する構造体です。
