@@ -186,7 +186,7 @@ namespace tests
                     Ui.Get<CheckedListBox>(main, "checkedListBoxDrives").SetItemChecked(1, true);
                     Ui.Call(main, "toolStripMenuItemUnits_Click", Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemUnitMb"), EventArgs.Empty);
                     Ui.Get<DiskListView>(main, "diskListView").SortState = 102;
-                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemArrowOverwrite").Checked = true;
+                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemAllowOverwrite").Checked = true;
                     Ui.Get<CheckBox>(main, "checkBoxOrderByFilesystem").Checked = false;
                     Assert.Empty(Ui.Answer(() => Ui.Click(main, "toolStripMenuItemSaveSettings_Click")));
                     Assert.True(System.IO.File.Exists(settingFile));
@@ -200,7 +200,7 @@ namespace tests
                     var view = Ui.Get<DiskListView>(main, "diskListView");
                     Assert.Equal(SizeUnits.MegaByte, view.SizeUnit);
                     Assert.Equal(102, view.SortState);
-                    Assert.True(Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemArrowOverwrite").Checked);
+                    Assert.True(Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemAllowOverwrite").Checked);
                     Assert.False(Ui.Get<CheckBox>(main, "checkBoxOrderByFilesystem").Checked);
                     Assert.Equal("alpha,beta,gamma", names(main));
                     Assert.EndsWith("list.bin - dlmp", main.Text);

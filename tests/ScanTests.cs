@@ -91,12 +91,12 @@ namespace tests
                     Assert.Contains("名前が重複します: " + medium, Ui.Status(main));
                     Assert.Same(first, view.GetDisks().Single());
 
-                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemArrowOverwrite").Checked = true;
+                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemAllowOverwrite").Checked = true;
                     Scan(main);
                     Assert.NotSame(first, view.GetDisks().Single());
 
-                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemArrowDuplication").Checked = true;
-                    Assert.False(Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemArrowOverwrite").Checked);
+                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemAllowDuplication").Checked = true;
+                    Assert.False(Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItemAllowOverwrite").Checked);
                     Scan(main);
                     Assert.Equal(2, view.CountOfDisks);
                 }

@@ -110,7 +110,7 @@ namespace dlmp
         /// <summary>
         /// The operation text is used as the message box caption and defaults to "追加".
         /// </summary>
-        public bool Add(List<DISK> disks, bool arrowDuplication, bool overWrite, string operation)
+        public bool Add(List<DISK> disks, bool allowDuplication, bool overWrite, string operation)
         {
             this.operation = (!string.IsNullOrEmpty(operation)) ? operation : "追加";
             if (disks == null || disks.Count < 1)
@@ -134,9 +134,9 @@ namespace dlmp
                         j++;
                     }
                 }
-                // With arrowDuplication set, duplicate names are kept side by side and nothing is
+                // With allowDuplication set, duplicate names are kept side by side and nothing is
                 // replaced.
-                if (!arrowDuplication && found.Count > 0)
+                if (!allowDuplication && found.Count > 0)
                 {
                     if (!overWrite)
                     {
@@ -458,11 +458,11 @@ namespace dlmp
             }
             return false;
         }
-        public bool SetDisk(DISK disk, bool arrowDuplication, bool overWrite)
+        public bool SetDisk(DISK disk, bool allowDuplication, bool overWrite)
         {
             var disks = new List<DISK>();
             disks.Add(disk);
-            if (!Add(disks, arrowDuplication, overWrite, "検出"))
+            if (!Add(disks, allowDuplication, overWrite, "検出"))
             {
                 return false;
             }

@@ -53,8 +53,8 @@ namespace dlmp {
             this.toolStripMenuItemUnitGb = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemUnitTb = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemOption = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItemArrowOverwrite = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItemArrowDuplication = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemAllowOverwrite = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemAllowDuplication = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemAutoSave = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemUseAllDrives = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemSound = new System.Windows.Forms.ToolStripMenuItem();
@@ -324,8 +324,8 @@ namespace dlmp {
             // toolStripMenuItemOption
             // 
             this.toolStripMenuItemOption.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItemArrowOverwrite,
-            this.toolStripMenuItemArrowDuplication,
+            this.toolStripMenuItemAllowOverwrite,
+            this.toolStripMenuItemAllowDuplication,
             this.toolStripMenuItemAutoSave,
             this.toolStripMenuItemUseAllDrives,
             this.toolStripMenuItemSound,
@@ -335,21 +335,21 @@ namespace dlmp {
             this.toolStripMenuItemOption.Size = new System.Drawing.Size(80, 20);
             this.toolStripMenuItemOption.Text = "オプション(&O)";
             // 
-            // toolStripMenuItemArrowOverwrite
+            // toolStripMenuItemAllowOverwrite
             // 
-            this.toolStripMenuItemArrowOverwrite.CheckOnClick = true;
-            this.toolStripMenuItemArrowOverwrite.Name = "toolStripMenuItemArrowOverwrite";
-            this.toolStripMenuItemArrowOverwrite.Size = new System.Drawing.Size(205, 22);
-            this.toolStripMenuItemArrowOverwrite.Text = "上書きする(&O)";
-            this.toolStripMenuItemArrowOverwrite.CheckedChanged += new System.EventHandler(this.toolStripMenuItemArrowOverwrite_CheckedChanged);
+            this.toolStripMenuItemAllowOverwrite.CheckOnClick = true;
+            this.toolStripMenuItemAllowOverwrite.Name = "toolStripMenuItemAllowOverwrite";
+            this.toolStripMenuItemAllowOverwrite.Size = new System.Drawing.Size(205, 22);
+            this.toolStripMenuItemAllowOverwrite.Text = "上書きする(&O)";
+            this.toolStripMenuItemAllowOverwrite.CheckedChanged += new System.EventHandler(this.toolStripMenuItemAllowOverwrite_CheckedChanged);
             // 
-            // toolStripMenuItemArrowDuplication
+            // toolStripMenuItemAllowDuplication
             // 
-            this.toolStripMenuItemArrowDuplication.CheckOnClick = true;
-            this.toolStripMenuItemArrowDuplication.Name = "toolStripMenuItemArrowDuplication";
-            this.toolStripMenuItemArrowDuplication.Size = new System.Drawing.Size(205, 22);
-            this.toolStripMenuItemArrowDuplication.Text = "名前の重複を許可(&D)";
-            this.toolStripMenuItemArrowDuplication.CheckedChanged += new System.EventHandler(this.toolStripMenuItemArrowDuplication_CheckedChanged);
+            this.toolStripMenuItemAllowDuplication.CheckOnClick = true;
+            this.toolStripMenuItemAllowDuplication.Name = "toolStripMenuItemAllowDuplication";
+            this.toolStripMenuItemAllowDuplication.Size = new System.Drawing.Size(205, 22);
+            this.toolStripMenuItemAllowDuplication.Text = "名前の重複を許可(&D)";
+            this.toolStripMenuItemAllowDuplication.CheckedChanged += new System.EventHandler(this.toolStripMenuItemAllowDuplication_CheckedChanged);
             // 
             // toolStripMenuItemAutoSave
             // 
@@ -744,12 +744,12 @@ namespace dlmp {
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelDisk;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelFile;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemArrowOverwrite;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAllowOverwrite;
         private System.Windows.Forms.OpenFileDialog openFileDialogOpen;
         private System.Windows.Forms.SaveFileDialog saveFileDialogSave;
         private System.Windows.Forms.OpenFileDialog openFileDialogImport;
         private System.Windows.Forms.SaveFileDialog saveFileDialogExportContents;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemArrowDuplication;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAllowDuplication;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemUseAllDrives;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAutoSave;
         private System.Windows.Forms.SaveFileDialog saveFileDialogExportForDlm;

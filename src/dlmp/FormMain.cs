@@ -70,17 +70,17 @@ namespace dlmp
 			}
 		}
 
-		private void toolStripMenuItemArrowDuplication_CheckedChanged(object sender, EventArgs e)
+		private void toolStripMenuItemAllowDuplication_CheckedChanged(object sender, EventArgs e)
 		{
-			if (toolStripMenuItemArrowDuplication.Checked == true) {
-				toolStripMenuItemArrowOverwrite.Checked = false;
+			if (toolStripMenuItemAllowDuplication.Checked == true) {
+				toolStripMenuItemAllowOverwrite.Checked = false;
 			}
 		}
 
-		private void toolStripMenuItemArrowOverwrite_CheckedChanged(object sender, EventArgs e)
+		private void toolStripMenuItemAllowOverwrite_CheckedChanged(object sender, EventArgs e)
 		{
-			if (toolStripMenuItemArrowOverwrite.Checked == true) {
-				toolStripMenuItemArrowDuplication.Checked = false;
+			if (toolStripMenuItemAllowOverwrite.Checked == true) {
+				toolStripMenuItemAllowDuplication.Checked = false;
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace dlmp
 			var disks = loadFile(openFileDialogImport.FileName, false, false);
 			if ((disks == null) || (disks.Count <= 0)) {disks = loadDLMFile(openFileDialogImport.FileName, true);}
 			if ((disks != null) && (disks.Count > 0)) {
-				diskListView.Add(disks, toolStripMenuItemArrowDuplication.Checked, toolStripMenuItemArrowOverwrite.Checked, "インポート");
+				diskListView.Add(disks, toolStripMenuItemAllowDuplication.Checked, toolStripMenuItemAllowOverwrite.Checked, "インポート");
 				setStatusLabel(StatusType.File, "インポートが完了しました", SystemSounds.Asterisk);
 			} else {
 				setStatusLabel(StatusType.File, "インポートするデータがありません", SystemSounds.Beep);
@@ -610,7 +610,7 @@ namespace dlmp
 				}
 				toolStripMenuItemAutoSave.Checked = setting.AutoSaveMode;
 				toolStripMenuItemSound.Checked = setting.EnableSound;
-				toolStripMenuItemArrowOverwrite.Checked = setting.OverWriteMode;
+				toolStripMenuItemAllowOverwrite.Checked = setting.OverWriteMode;
 				checkBoxOrderByFilesystem.Checked = setting.OrderByFilesystem;
 				diskListView.SizeUnit = (SizeUnits) setting.SizeUnit;
 				diskListView.SortState = setting.SortState;
@@ -913,7 +913,7 @@ namespace dlmp
 						AutoSaveMode = toolStripMenuItemAutoSave.Checked,
 						EnableSound = toolStripMenuItemSound.Checked,
 						OrderByFilesystem = checkBoxOrderByFilesystem.Checked,
-						OverWriteMode = toolStripMenuItemArrowOverwrite.Checked,
+						OverWriteMode = toolStripMenuItemAllowOverwrite.Checked,
 						SizeUnit = (int) diskListView.SizeUnit,
 						SortState = diskListView.SortState,
 						UseAllDrives = toolStripMenuItemUseAllDrives.Checked,
@@ -1102,8 +1102,8 @@ namespace dlmp
 				var disk = new DISK {Name = targetDrive.VolumeLabel};
 				var contains = diskListView.IndexOf(disk.Name) >= 0;
 
-				if (!toolStripMenuItemArrowDuplication.Checked) {
-					if (contains && !toolStripMenuItemArrowOverwrite.Checked) {
+				if (!toolStripMenuItemAllowDuplication.Checked) {
+					if (contains && !toolStripMenuItemAllowOverwrite.Checked) {
 						setStatusLabel(StatusType.Disk, string.Format("名前が重複します: {0}", disk.Name), SystemSounds.Beep);
 						return;
 					}
@@ -1259,7 +1259,7 @@ namespace dlmp
 		private void formScanDialog_DriveScanCompleted(object sender, FormScanDialog.DriveScanCompletedEventArgs e)
 		{
 			if (!e.Aborted) {
-				diskListView.SetDisk(e.Disk, toolStripMenuItemArrowDuplication.Checked, true);
+				diskListView.SetDisk(e.Disk, toolStripMenuItemAllowDuplication.Checked, true);
 				setStatusLabel(StatusType.Disk, "新しいディスクが登録されました", SystemSounds.Asterisk);
 				if (toolStripMenuItemAutoSave.Checked) {
 					saveAsOverWrite();
