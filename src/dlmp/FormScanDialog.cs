@@ -97,7 +97,7 @@ namespace dlmp
                 // Progress is reported only for folders and files directly under the root, matching
                 // how the bar maximum was counted.
                 if (directory.Parent != null && directory.Parent.Parent == null)
-                    this.backgroundWorker.ReportProgress(0, (object)1);
+                    this.backgroundWorker.ReportProgress(0, 1);
             }
             catch (UnauthorizedAccessException) { }
             catch { }
@@ -125,7 +125,7 @@ namespace dlmp
 
                 foreach (FileInfo file in files)
                 {
-                    var F = new FILE()
+                    var newFile = new FILE()
                         {
                             Name = file.Name,
                             Extension = file.Extension,
@@ -136,11 +136,11 @@ namespace dlmp
                             ReadOnly = file.IsReadOnly,
                             Hidden = (file.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden
                         };
-                    fileList.Add(F);
+                    fileList.Add(newFile);
 
                     this.disk.Files++;
                     if (directory.Parent == null)
-                        this.backgroundWorker.ReportProgress(0, (object)1);
+                        this.backgroundWorker.ReportProgress(0, 1);
                 }
             }
             catch (UnauthorizedAccessException) { }
