@@ -790,9 +790,8 @@ namespace dlmp
 			operation = "ファイルの読み込み";
 			try {
 				// ファイルを開いて逆シリアル化を実行してオブジェクトに戻す
-				var disks = new List<DISK>();
 				System.Exception exception;
-				disks = (List<DISK>) loadBinaryFile(path, false, out exception);
+				var disks = (List<DISK>) loadBinaryFile(path, false, out exception);
 				if (exception != null) {throw exception;}
 				if (showStatus) {
 					setStatusLabel(StatusType.File, "ファイルを読み込みました", SystemSounds.Asterisk);
