@@ -277,7 +277,7 @@ namespace dlmp {
             this.toolStripMenuItemUnits.Name = "toolStripMenuItemUnits";
             this.toolStripMenuItemUnits.Size = new System.Drawing.Size(142, 22);
             this.toolStripMenuItemUnits.Text = "サイズ単位(&U)";
-            this.toolStripMenuItemUnits.DropDownOpening += new System.EventHandler(this.toolStripMenuItemUnit_DropDownOpening);
+            this.toolStripMenuItemUnits.DropDownOpening += new System.EventHandler(this.toolStripMenuItemUnits_DropDownOpening);
             // 
             // toolStripMenuItemUnitAuto
             // 

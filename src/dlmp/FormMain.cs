@@ -256,7 +256,7 @@ namespace dlmp
 			saveApplicationSetting();
 		}
 
-		private void toolStripMenuItemUnit_DropDownOpening(object sender, EventArgs e)
+		private void toolStripMenuItemUnits_DropDownOpening(object sender, EventArgs e)
 		{
 			ToolStripMenuItem item = null;
 			switch (diskListView.SizeUnit) {
@@ -1052,7 +1052,7 @@ namespace dlmp
 			return false;
 		}
 
-		private void searchForm_ButtonSearchClick(object sender, EventArgs e)
+		private void formSearchSettings_ButtonSearchClick(object sender, EventArgs e)
 		{
 			beginDetailSearch();
 		}
@@ -1239,7 +1239,7 @@ namespace dlmp
 
 			// 検索詳細画面
 			formSearchSettings = new FormSearchSettings();
-			formSearchSettings.ButtonSearchClick += searchForm_ButtonSearchClick;
+			formSearchSettings.ButtonSearchClick += formSearchSettings_ButtonSearchClick;
 
 			saveFileDialogExportDisks = new SaveFileDialog();
 			saveFileDialogExportDisks.Filter = saveFileDialogExportContents.Filter;
